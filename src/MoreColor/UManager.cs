@@ -1,0 +1,192 @@
+using Landfall.TABS;
+using UnityEngine;
+using System.Linq;
+using System.Collections.Generic;
+using Landfall.AbilitySystem;
+using HarmonyLib;
+using System.Reflection;
+using System.IO;
+using DM;
+
+namespace MoreColor
+{
+    public static class UManager
+    {
+        static UManager()
+        {
+            modname = "MoreColor";
+            modder = "Zorvane";
+        }
+        public static string modname;
+        public static string modder;
+        static string com;
+
+        public static void EditBlueprint(UnitBlueprint unit,LandfallContentDatabase db)
+        {
+            
+        }
+        public static void EditClothes(GameObject cloth,CharacterItem item,PropItemData data,Unit unit,int index,LandfallContentDatabase db)
+        {
+
+        }
+        public static void EditProjectiles(GameObject proj,ProjectileHit projhit,Unit unit,LandfallContentDatabase db)
+        {
+        
+        }
+        public static void EditCombatMoves(GameObject move,int index,Unit unit,LandfallContentDatabase db)
+        {
+            
+        }
+        public static void CodeAfterSpawn(Unit unit,LandfallContentDatabase db)
+        {
+            
+        }
+        
+        public static void Init(LandfallContentDatabase db)
+        {
+            // Every glow swatch copies the same base material, so they share its shader and differ
+            // only in colour and name.
+            Material m=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            m.name="BasicColor-more-GlowCyan";
+            // Channels above 1 give HDR colour, e.g. (0,3,3) is cyan at three times full
+            // brightness, which is what makes it glow.
+            m.color=new Color(0,3,3);
+            // Clearing the texture lets the flat colour show without the base material's texture
+            // tinting it.
+            m.mainTexture=null;
+            Material n=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            n.name="BasicColor-more-GlowRed";
+            n.color=new Color(3,0,0);
+            n.mainTexture=null;
+            Material o=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            o.name="BasicColor-more-GlowOrange";
+            o.color=new Color(3,1.141176f,0);
+            o.mainTexture=null;
+            Material p=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            p.name="BasicColor-more-GlowYellow";
+            p.color=new Color(3,3,0);
+            p.mainTexture=null;
+            Material q=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            q.name="BasicColor-more-GlowGrenn";
+            q.color=new Color(0,3,0);
+            q.mainTexture=null;
+            Material r=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            r.name="BasicColor-more-GlowBlue";
+            r.color=new Color(0,0,3);
+            r.mainTexture=null;
+            Material s=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            s.name="BasicColor-more-GlowPurple";
+            s.color=new Color(3,0,3);
+            s.mainTexture=null;
+            // The invisible option starts from a transparent material, so an alpha of 0 can hide
+            // the surface.
+            Material t=new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
+            t.name="BasicColor-more-None";
+            t.color=new Color(0,0,0,0);
+            t.mainTexture=null;
+            // Takes the first palette found; throws if none is loaded yet, which is why the loader
+            // waits for services before calling in.
+            UnitEditorColorPalette unitEditorColorPalette=Resources.FindObjectsOfTypeAll<UnitEditorColorPalette>()[0];
+            List<UnitEditorColorPalette.ParentCatagories> list=((UnitEditorColorPalette.ParentCatagories[])FhpSLib.OtherLibrary.GetField<UnitEditorColorPalette>(unitEditorColorPalette, "m_ColorPalleteParentCatagories")).ToList();
+            // The first existing parent category is used as the template, and the same object is
+            // then edited and appended, so list[0] and the new entry refer to one object.
+            UnitEditorColorPalette.ParentCatagories parentCatagories=list[0];
+            // This replaces the template's categories outright instead of adding to them.
+            parentCatagories.colorPaletteCatagories=new UnitEditorColorPalette.ColorPaletteCatagory[]
+            {
+                new UnitEditorColorPalette.ColorPaletteCatagory
+                {
+                    name="BasicColor-more-GlowAndNone",
+                    shardImage=(Sprite)SLMALoader.SDic["sprites"]["Charge_Mammoth1"],
+                    Cataogry=default(UnitEditorColorPalette.ColorPaletteCatagory.CatagoryType),
+                    Colors=new ColorPaletteData[]
+                    {
+                        new ColorPaletteData
+                        {
+                            // m_color is the swatch shown in the editor and matches the material
+                            // colour so preview and result agree.
+                            m_color=new Color(3,0,0),
+                            m_material=n,
+                        },
+                        new ColorPaletteData
+                        {
+                            m_color=new Color(3,1.141176f,0),
+                            m_material=o,
+                        },
+                        new ColorPaletteData
+                        {
+                            m_color=new Color(3,3,0),
+                            m_material=p,
+                        },
+                        new ColorPaletteData
+                        {
+                            m_color=new Color(0,3,0),
+                            m_material=q,
+                        },
+                        new ColorPaletteData
+                        {
+                            m_color=new Color(0,3,3),
+                            m_material=m,
+                        },
+                        new ColorPaletteData
+                        {
+                            m_color=new Color(0,0,3),
+                            m_material=r,
+                        },
+                        new ColorPaletteData
+                        {
+                            ColorIndex=10006,
+                            m_color=new Color(3,0,3),
+                            m_material=s,
+                        },
+                        new ColorPaletteData
+                        {
+                            m_color=new Color(0,0,0),
+                            m_material=t,
+                        }
+                    }
+                }
+            };
+            AssetBundle bundle;
+            // The resource name must match the embedded resource exactly, or the stream is null
+            // and no bundle loads.
+            using(Stream str=Assembly.GetExecutingAssembly().GetManifestResourceStream("morematerials"))
+            {
+                // LoadFromStream reads from the stream, so the bundle is loaded before the using
+                // block disposes it.
+                bundle=AssetBundle.LoadFromStream(str);
+            }
+            List<UnitEditorColorPalette.ColorPaletteCatagory> catagories=parentCatagories.colorPaletteCatagories.ToList();
+            List<ColorPaletteData> datas=new List<ColorPaletteData>();
+            // Each bundled material becomes one swatch, shown in the colour it already has; an
+            // empty bundle gives an empty category.
+            foreach(Material w in bundle.LoadAllAssets<Material>())
+            {
+                datas.Add(new ColorPaletteData{m_color=w.color,m_material=w});
+            }
+            UnitEditorColorPalette.ColorPaletteCatagory col=new UnitEditorColorPalette.ColorPaletteCatagory
+            {
+                name="SpecialColors",
+                shardImage=(Sprite)SLMALoader.SDic["sprites"]["Icons_FlagStay1"],
+                Cataogry=default(UnitEditorColorPalette.ColorPaletteCatagory.CatagoryType),
+                Colors=datas.ToArray()
+            };
+            catagories.Add(col);
+            parentCatagories.colorPaletteCatagories=catagories.ToArray();
+            parentCatagories.colorWheelSprite=(Sprite)SLMALoader.SDic["sprites"]["ArrowBlock_Thor1"];
+            parentCatagories.name="MoreColor";
+            // Adding the edited template as a new entry puts the MoreColor group next to the
+            // existing ones.
+            list.Add(parentCatagories);
+            // The palette field is private, so it is written back by reflection and must be set
+            // before Initialize rebuilds the palette from it.
+            FhpSLib.OtherLibrary.SetField(unitEditorColorPalette, "m_ColorPalleteParentCatagories", list.ToArray());
+            unitEditorColorPalette.Initialize();
+        }
+
+        public static void EditWeapons(GameObject weapon,Team team,Unit unit,MeleeWeapon melee,RangeWeapon range,LandfallContentDatabase db)
+        {
+            
+        }
+    }
+}
