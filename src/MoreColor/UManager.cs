@@ -88,10 +88,8 @@ namespace MoreColor
             // waits for services before calling in.
             UnitEditorColorPalette unitEditorColorPalette=Resources.FindObjectsOfTypeAll<UnitEditorColorPalette>()[0];
             List<UnitEditorColorPalette.ParentCatagories> list=((UnitEditorColorPalette.ParentCatagories[])FhpSLib.OtherLibrary.GetField<UnitEditorColorPalette>(unitEditorColorPalette, "m_ColorPalleteParentCatagories")).ToList();
-            // The first existing parent category is used as the template, and the same object is
-            // then edited and appended, so list[0] and the new entry refer to one object.
-            UnitEditorColorPalette.ParentCatagories parentCatagories=list[0];
-            // This replaces the template's categories outright instead of adding to them.
+            // A new group, so the game's groups stay as they are.
+            UnitEditorColorPalette.ParentCatagories parentCatagories=new UnitEditorColorPalette.ParentCatagories();
             parentCatagories.colorPaletteCatagories=new UnitEditorColorPalette.ColorPaletteCatagory[]
             {
                 new UnitEditorColorPalette.ColorPaletteCatagory
@@ -175,8 +173,7 @@ namespace MoreColor
             parentCatagories.colorPaletteCatagories=catagories.ToArray();
             parentCatagories.colorWheelSprite=(Sprite)SLMALoader.SDic["sprites"]["ArrowBlock_Thor1"];
             parentCatagories.name="MoreColor";
-            // Adding the edited template as a new entry puts the MoreColor group next to the
-            // existing ones.
+            // Adding it as a new entry puts the MoreColor group after the existing ones.
             list.Add(parentCatagories);
             // The palette field is private, so it is written back by reflection and must be set
             // before Initialize rebuilds the palette from it.
