@@ -46,44 +46,44 @@ namespace MoreColor
         {
             // Every glow swatch copies the same base material, so they share its shader and differ
             // only in colour and name.
-            Material m=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
-            m.name="BasicColor-more-GlowCyan";
+            Material glowCyan=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            glowCyan.name="BasicColor-more-GlowCyan";
             // Channels above 1 give HDR colour, e.g. (0,3,3) is cyan at three times full
             // brightness, which is what makes it glow.
-            m.color=new Color(0,3,3);
+            glowCyan.color=new Color(0,3,3);
             // Clearing the texture lets the flat colour show without the base material's texture
             // tinting it.
-            m.mainTexture=null;
-            Material n=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
-            n.name="BasicColor-more-GlowRed";
-            n.color=new Color(3,0,0);
-            n.mainTexture=null;
-            Material o=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
-            o.name="BasicColor-more-GlowOrange";
-            o.color=new Color(3,1.141176f,0);
-            o.mainTexture=null;
-            Material p=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
-            p.name="BasicColor-more-GlowYellow";
-            p.color=new Color(3,3,0);
-            p.mainTexture=null;
-            Material q=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
-            q.name="BasicColor-more-GlowGrenn";
-            q.color=new Color(0,3,0);
-            q.mainTexture=null;
-            Material r=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
-            r.name="BasicColor-more-GlowBlue";
-            r.color=new Color(0,0,3);
-            r.mainTexture=null;
-            Material s=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
-            s.name="BasicColor-more-GlowPurple";
-            s.color=new Color(3,0,3);
-            s.mainTexture=null;
+            glowCyan.mainTexture=null;
+            Material glowRed=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            glowRed.name="BasicColor-more-GlowRed";
+            glowRed.color=new Color(3,0,0);
+            glowRed.mainTexture=null;
+            Material glowOrange=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            glowOrange.name="BasicColor-more-GlowOrange";
+            glowOrange.color=new Color(3,1.141176f,0);
+            glowOrange.mainTexture=null;
+            Material glowYellow=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            glowYellow.name="BasicColor-more-GlowYellow";
+            glowYellow.color=new Color(3,3,0);
+            glowYellow.mainTexture=null;
+            Material glowGreen=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            glowGreen.name="BasicColor-more-GlowGrenn";
+            glowGreen.color=new Color(0,3,0);
+            glowGreen.mainTexture=null;
+            Material glowBlue=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            glowBlue.name="BasicColor-more-GlowBlue";
+            glowBlue.color=new Color(0,0,3);
+            glowBlue.mainTexture=null;
+            Material glowPurple=new Material((Material)SLMALoader.SDic["materials"]["4 M_Tabs_Red"]);
+            glowPurple.name="BasicColor-more-GlowPurple";
+            glowPurple.color=new Color(3,0,3);
+            glowPurple.mainTexture=null;
             // The invisible option starts from a transparent material, so an alpha of 0 can hide
             // the surface.
-            Material t=new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
-            t.name="BasicColor-more-None";
-            t.color=new Color(0,0,0,0);
-            t.mainTexture=null;
+            Material none=new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
+            none.name="BasicColor-more-None";
+            none.color=new Color(0,0,0,0);
+            none.mainTexture=null;
             // Takes the first palette found; throws if none is loaded yet, which is why the loader
             // waits for services before calling in.
             UnitEditorColorPalette unitEditorColorPalette=Resources.FindObjectsOfTypeAll<UnitEditorColorPalette>()[0];
@@ -104,43 +104,43 @@ namespace MoreColor
                             // m_color is the swatch shown in the editor and matches the material
                             // colour so preview and result agree.
                             m_color=new Color(3,0,0),
-                            m_material=n,
+                            m_material=glowRed,
                         },
                         new ColorPaletteData
                         {
                             m_color=new Color(3,1.141176f,0),
-                            m_material=o,
+                            m_material=glowOrange,
                         },
                         new ColorPaletteData
                         {
                             m_color=new Color(3,3,0),
-                            m_material=p,
+                            m_material=glowYellow,
                         },
                         new ColorPaletteData
                         {
                             m_color=new Color(0,3,0),
-                            m_material=q,
+                            m_material=glowGreen,
                         },
                         new ColorPaletteData
                         {
                             m_color=new Color(0,3,3),
-                            m_material=m,
+                            m_material=glowCyan,
                         },
                         new ColorPaletteData
                         {
                             m_color=new Color(0,0,3),
-                            m_material=r,
+                            m_material=glowBlue,
                         },
                         new ColorPaletteData
                         {
                             ColorIndex=10006,
                             m_color=new Color(3,0,3),
-                            m_material=s,
+                            m_material=glowPurple,
                         },
                         new ColorPaletteData
                         {
                             m_color=new Color(0,0,0),
-                            m_material=t,
+                            m_material=none,
                         }
                     }
                 }
