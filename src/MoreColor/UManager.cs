@@ -158,18 +158,18 @@ namespace MoreColor
             List<ColorPaletteData> datas=new List<ColorPaletteData>();
             // Each bundled material becomes one swatch, shown in the colour it already has; an
             // empty bundle gives an empty category.
-            foreach(Material w in bundle.LoadAllAssets<Material>())
+            foreach(Material material in bundle.LoadAllAssets<Material>())
             {
-                datas.Add(new ColorPaletteData{m_color=w.color,m_material=w});
+                datas.Add(new ColorPaletteData{m_color=material.color,m_material=material});
             }
-            UnitEditorColorPalette.ColorPaletteCatagory col=new UnitEditorColorPalette.ColorPaletteCatagory
+            UnitEditorColorPalette.ColorPaletteCatagory specialColors=new UnitEditorColorPalette.ColorPaletteCatagory
             {
                 name="SpecialColors",
                 shardImage=(Sprite)SLMALoader.SDic["sprites"]["Icons_FlagStay1"],
                 Cataogry=default(UnitEditorColorPalette.ColorPaletteCatagory.CatagoryType),
                 Colors=datas.ToArray()
             };
-            catagories.Add(col);
+            catagories.Add(specialColors);
             parentCatagories.colorPaletteCatagories=catagories.ToArray();
             parentCatagories.colorWheelSprite=(Sprite)SLMALoader.SDic["sprites"]["ArrowBlock_Thor1"];
             parentCatagories.name="MoreColor";
